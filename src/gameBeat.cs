@@ -1,0 +1,24 @@
+using UnityEngine;
+
+[System.Serializable]
+public class gameBeat : MonoBehaviour
+{
+	public string player;
+	public int beat;
+	public GameObject[] beatStuff;
+	
+	public void Start ()
+	{
+		player = PlayerPrefs.GetString("player");
+		// The key is the player name plus "gameBeat", e.g. "p1gameBeat".
+		beat = PlayerPrefs.GetInt(string.Empty + player + "gameBeat");
+		// Only the value 1 hides beatStuff; every entry must be assigned.
+		if (beat == 1)
+		{
+			foreach (GameObject uaa in beatStuff)
+			{
+				uaa.SetActive(false);
+			}
+		}
+	}
+}

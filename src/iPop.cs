@@ -1,0 +1,12 @@
+using UnityEngine;
+
+[System.Serializable]
+public class iPop : MonoBehaviour
+{
+	public GameObject bubble;
+	
+	public void Start ()
+	{
+		
+	}
+}

@@ -1,0 +1,24 @@
+using System;
+using Boo.Lang.Runtime;
+using UnityEngine;
+using UnityScript.Lang;
+
+/// <summary>
+/// Tells the entering player object to run its levelSpawn handler, if it has one.
+/// </summary>
+[Serializable]
+public class startTrigger : MonoBehaviour
+{
+	public virtual void OnTriggerEnter ( Collider other  )
+	{
+		if (other.gameObject.CompareTag("Player"))
+		{
+			other.gameObject.SendMessage("levelSpawn", SendMessageOptions.DontRequireReceiver);
+		}
+	}
+
+	public void Main ()
+	{
+	}
+
+}

@@ -1,0 +1,31 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using Boo.Lang.Runtime;
+using UnityEngine;
+using UnityScript.Lang;
+
+[Serializable]
+public class teaserAnmation : MonoBehaviour
+{
+	public  Animation mutoidAnim;
+
+	public  Animation miniBossAnim;
+
+	public virtual IEnumerator Start ()
+	{
+		// The attack clip is on a higher layer than idle, so blending it after 4 seconds plays
+		// over the looping idle.
+		miniBossAnim["idle"].wrapMode = WrapMode.Loop;
+		mutoidAnim["idle"].wrapMode = WrapMode.Loop;
+		mutoidAnim["idle"].layer = 1;
+		mutoidAnim["attack"].layer = 2;
+		yield return new WaitForSeconds(((float)4));
+		mutoidAnim.Blend("attack");
+	}
+
+	public void Main ()
+	{
+	}
+
+}

@@ -1,0 +1,29 @@
+using System;
+using Boo.Lang.Runtime;
+using UnityEngine;
+using UnityScript.Lang;
+
+[Serializable]
+public class trainaniation : MonoBehaviour
+{
+	public  Animation trainAnim;
+
+	public  float Speedage;
+
+	public  trainaniation ()
+	{
+		Speedage = 1F;
+	}
+
+	public virtual void Start ()
+	{
+		trainAnim["TrainBackground"].wrapMode = WrapMode.Loop;
+		// Speedage scales the looping background clip, so 2 plays it twice as fast.
+		trainAnim["TrainBackground"].speed = Speedage;
+	}
+
+	public void Main ()
+	{
+	}
+
+}

@@ -1,0 +1,68 @@
+using System;
+using UnityEngine;
+using InControl;
+
+[Serializable]
+public class tweentrigger : MonoBehaviour {
+
+public GameObject itemToWiggle;
+public GameObject particlePoof;
+public bool used;
+public GameObject target;
+public AudioSource growSound;
+public bool bouncer;
+public bool checkPoint;
+public bool checkPointBoss;
+public bool needsBounce;
+public bool bouncerHuge;
+
+
+public void OnTriggerEnter(Collider other) {
+bool tweenController = true;
+  if (other.gameObject.CompareTag("Player")) {
+	   iTweenEvent.GetEvent(itemToWiggle, "mushpop").Play();
+	   if(needsBounce) iTweenEvent.GetEvent(itemToWiggle, "bounce").Play();
+		// Non-bouncer pads give points once; used stays true for the rest of the scene.
+		if(!used && !bouncer){
+			target = GameObject.Find("dude");
+			scoreKeeper scorekeeper = target.GetComponent<scoreKeeper>();
+			scorekeeper.tenPoints();
+			int gamepadControl = PlayerPrefs.GetInt("audioGamepad");
+			growSound.Play();
+			var particles = Instantiate(particlePoof, transform.position, Quaternion.identity);
+			used = true;
+			// checkPointBoss writes 2 after checkPoint writes 1, so a pad with both flags saves 2.
+			if(checkPoint == tweenController)PlayerPrefs.SetInt("checkPointSave", 1);
+			if(checkPointBoss == tweenController)PlayerPrefs.SetInt("checkPointSave",2);
+			if(checkPointBoss == tweenController){
+				scoreKeeper bossMusicScript = target.GetComponent<scoreKeeper>();
+			}
+		}
+		// Bouncer pads launch the player on every contact and are not limited by used.
+		if(bouncer==tweenController){
+		target = GameObject.Find("dude");
+		PlatformController hugebounceScript = target.GetComponent<PlatformController>();
+		hugebounceScript.makeJumpBig();
+		GameObject bouncer2 = GameObject.Find("bounceSound");
+		bouncer2.GetComponent<AudioSource>().Play();
+		}
+		// bouncerHuge is checked separately from bouncer; a pad with both flags applies both
+		// jumps.
+		if(bouncerHuge==tweenController){
+		target = GameObject.Find("dude");
+		PlatformController hugebounceScript2 = target.GetComponent<PlatformController>();
+		hugebounceScript2.makeJumpBigHuge();
+		GameObject bouncer3 = GameObject.Find("bounceSound");
+		bouncer3.GetComponent<AudioSource>().Play();
+		}
+}
+}
+
+
+public void OnTriggerExit(Collider other) {
+  if (other.gameObject.CompareTag("Player")) {
+	  
+	  	
+}
+}
+}

@@ -1,0 +1,33 @@
+using System;
+using System.Collections;
+using UnityEngine;
+using InControl;
+
+[Serializable]
+public class worldNames : MonoBehaviour {
+
+public GameObject namePlate;
+public GameObject nameLoc;
+public int newState = 1;
+public OverworldMenu menuScript;
+public GameObject[] allNamePlates;
+
+public void Start () {
+}
+
+/// <summary>
+/// Old name plates are destroyed at once; the new one appears two seconds later, so only one is
+/// ever on screen.
+/// </summary>
+public IEnumerator OnTriggerEnter(Collider other) {
+  if (other.gameObject.CompareTag("Player")) {
+  	allNamePlates = GameObject.FindGameObjectsWithTag("nameplates");
+	foreach (GameObject plat in allNamePlates){
+	   Destroy(plat);
+	}
+	menuScript.remoteSet(newState);
+	yield return new WaitForSeconds(2);
+	var levelName  = Instantiate(namePlate, nameLoc.transform.position, Quaternion.identity);
+	}
+}
+}
