@@ -47,7 +47,7 @@ public bool manaulDestruction;
 		}
 		
 	}
-	IEnumerator manualDestroy()
+	public IEnumerator manualDestroy()
 	{
 		yield return new WaitForSeconds(seconds);
 		if(canpoof){

@@ -5,7 +5,7 @@ public class platFormFalling : MonoBehaviour
 {
 	public GameObject fallPlat;
 	public bool destroyAfter;
-	public destroyTriggerAfterX destroyScript;
+	public platBossCrumble destroyScript;
 	public AudioSource shakeSound;
 	public bool needsSound;
 	public bool canTrigger = true;
