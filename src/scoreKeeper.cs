@@ -877,6 +877,11 @@ foreach (GameObject item in menuCompleteButtons)item.SetActive(true);
 public virtual  void  endLevel(){}
 
 /// <summary>
+/// The space boss sends this when it is beaten; the level ends as any other.
+/// </summary>
+public virtual void beatSpaceBoss(){ StartCoroutine(beatLevelScoreKeeper()); }
+
+/// <summary>
 /// Plays the valentine door cutscene. It relies on an object named enddoor that carries
 /// vday_endDoor, and the cutscene ends after 2.5 seconds.
 /// </summary>
