@@ -1,7 +1,7 @@
 using System;
 using UnityEngine;
 
-// A level as its scene holds it: the player "dude" with scoreKeeper, PlatformController and a
+// A level as the example's scene holds it: the player "dude" with scoreKeeper, PlatformController and a
 // CharacterController standing on the ground, "cam2", the fader, "MenubuttonScrips" and "spawnPoint".
 public abstract class Level : Scene
 {
@@ -14,26 +14,8 @@ public abstract class Level : Scene
 	{
 		Engine.Load("level101", () =>
 		{
-			var ground = Add<Collider>("ground");
-			ground.size = new Vector3(400, 1, 10);
-			ground.transform.position = new Vector3(0, -1, 0);
-			new GameObject("spawnPoint").transform.position = new Vector3(-20, 0, 0);
-			cam = Engine.Placeholder("cam2", "Shake").AddComponent<cameraWithYoffset>();
-			var buttons = Add<ezButtonsInGame>("MenubuttonScrips");
-			Engine.Fill(buttons);
-			buttons.pauseMenuObject.SetActive(false);
-			dude = Engine.Placeholder("dude", "death", "death2");
-			dude.tag = "Player";
-			dude.AddComponent<CharacterController>();
-			player = dude.AddComponent<PlatformController>();
-			score = dude.AddComponent<scoreKeeper>();
-			score.Controller = player;
-			score.cam2 = cam.gameObject;
-			score.fader = Engine.Placeholder("fader", "menuHalfFade").AddComponent<FadeLogic>().gameObject;
-			score.GameButtonsMenu = buttons;
-			score.health = 3;
-			score.takeDamage = true;
-			Engine.Fill(score, "popIt", "popBack", "moveIn", "moveOut", "vdayHud");
+			score = PlayThrough.Player();
+			(player, cam, dude) = (score.Controller, score.cam2.GetComponent<cameraWithYoffset>(), score.gameObject);
 			if (more != null) more();
 		});
 	}
