@@ -128,6 +128,7 @@ public class PlayerTests : Level
 		});
 		Engine.Run(0.5f);
 		score.ApplyDamage(3);
+		Assert.False(score.health1.GetComponent<Renderer>().enabled || score.health2.GetComponent<Renderer>().enabled);
 		Assert.Equal((4, 4), (score.lives, PlayerPrefs.GetInt("player1lives")));
 		Assert.True(player.noMoving);
 		Assert.False(cam.following);

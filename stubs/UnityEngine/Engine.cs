@@ -310,7 +310,7 @@ namespace UnityEngine
 			GameObject copy = Clone(source, copies);
 			copy.name = source.name + "(Clone)";
 			foreach (var pair in copies)
-				if (pair.Key is Component) CopyFields((Component)pair.Key, (Component)pair.Value, copies);
+				if (pair.Key is Component && !(pair.Key is Transform)) CopyFields((Component)pair.Key, (Component)pair.Value, copies);
 			copy.transform.position = position;
 			copy.transform.rotation = rotation;
 			Awaken();
@@ -323,6 +323,8 @@ namespace UnityEngine
 			copies[source] = copy;
 			copies[source.transform] = copy.transform;
 			copy.transform.position = source.transform.position;
+			copy.transform.localScale = source.transform.localScale;
+			copy.transform.rotation = source.transform.rotation;
 			foreach (Component component in source.components)
 				if (!(component is Transform)) copies[component] = copy.Attach(component.GetType());
 			foreach (Transform child in source.transform.children)
@@ -345,7 +347,7 @@ namespace UnityEngine
 							if (array[i] != null && copies.ContainsKey(array[i])) array[i] = copies[array[i]];
 						value = array;
 					}
-					if (!(source is Transform) || field.Name != "parentValue" && field.Name != "children" && field.Name != "positionValue") field.SetValue(copy, value);
+					field.SetValue(copy, value);
 				}
 		}
 
