@@ -1,4 +1,3 @@
-using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -6,11 +5,6 @@ public class BossTests : Level
 {
 	spaceBoss boss;
 	float triggerHeight = 300;
-
-	static int Shots()
-	{
-		return Object.FindObjectsOfType(typeof(Transform)).Count(t => t.name == "bolt(Clone)");
-	}
 
 	void SpaceBossLevel()
 	{
@@ -55,14 +49,14 @@ public class BossTests : Level
 		Assert.True(Played("spaceBoss.faceRight"));
 		Assert.Equal("attack", boss.animationTarget.playing);
 		Engine.Run(1);
-		Assert.Equal(1, Shots());
+		Assert.Equal(1, Count("bolt(Clone)"));
 		Engine.Run(1);
 		Assert.True(Played("spaceBoss.runRight"));
 		Engine.Run(3);
 		Assert.Equal("idle", boss.animationTarget.playing);
 		MiniBossEnters(left: true);
 		Engine.Run(9);
-		Assert.InRange(Shots(), 2, 4);
+		Assert.InRange(Count("bolt(Clone)"), 2, 4);
 		Assert.True(Played("spaceBoss.runLeft"));
 	}
 
@@ -93,7 +87,7 @@ public class BossTests : Level
 		Assert.True(Played("cam2.Shake"));
 		Assert.False(boss.tuantTrigger.activeSelf);
 		Engine.Run(4);
-		Assert.Equal(3, Shots());
+		Assert.Equal(3, Count("bolt(Clone)"));
 		Assert.Equal(1, boss.health);
 		Engine.Run(2.1f);
 		Assert.InRange(boss.health, 2, 98);
@@ -153,13 +147,13 @@ public class BossTests : Level
 		Assert.Null(GameObject.Find("gameMusic"));
 		Engine.Run(1.1f);
 		Assert.True(arena.bossMusic.isPlaying && !player.noMoving);
-		Assert.Equal(0, Shots());
+		Assert.Equal(0, Count("bolt(Clone)"));
 		Engine.Run(3);
 		Assert.Equal(100, third.health);
-		Assert.Equal(1, Shots());
+		Assert.Equal(1, Count("bolt(Clone)"));
 		Assert.False(arena.GetComponent<Collider>().enabled);
 		Engine.Run(2);
-		Assert.Equal(2, Shots());
+		Assert.Equal(2, Count("bolt(Clone)"));
 	}
 
 	[Fact]
@@ -176,7 +170,7 @@ public class BossTests : Level
 		Away(loader);
 		loader.transform.position = dude.transform.position;
 		Engine.Frame();
-		Assert.Single(Object.FindObjectsOfType(typeof(Transform)).Cast<Transform>(), t => t.name == "section(Clone)");
+		Assert.Equal(1, Count("section(Clone)"));
 		Assert.Equal(runner.sectionLength, runner.spawnPoint.position.x);
 	}
 }

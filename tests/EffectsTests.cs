@@ -92,15 +92,15 @@ public class EffectsTests : Scene
 		Assert.Equal(Time.time * 0.1f, scroller.GetComponent<Renderer>().material.GetTextureOffset("_MainTex").y, 4);
 		Assert.Equal(6, intro.transform.position.y, 1);
 		Assert.Equal(35, partCam.GetComponent<Camera>().fieldOfView);
-		Assert.Single(GameObject.FindObjectsOfType(typeof(Transform)).Cast<Transform>().Where(t => t.name == "rocket(Clone)"));
+		Assert.Equal(1, Count("rocket(Clone)"));
 		Assert.False(pop.Gablum.activeSelf);
 		Assert.True(pop.guy.activeSelf && pop.poof.activeSelf);
 
 		Engine.Run(3);
-		Assert.Equal(2, GameObject.FindObjectsOfType(typeof(Transform)).Count(t => t.name == "rocket(Clone)"));
+		Assert.Equal(2, Count("rocket(Clone)"));
 		show.gameObject.SetActive(false);
 		Engine.Run(6);
-		Assert.Equal(2, GameObject.FindObjectsOfType(typeof(Transform)).Count(t => t.name == "rocket(Clone)"));
+		Assert.Equal(2, Count("rocket(Clone)"));
 		Engine.Run(100);
 		Assert.False(intro.scroll);
 	}

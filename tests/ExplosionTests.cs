@@ -1,14 +1,8 @@
-using System.Linq;
 using UnityEngine;
 using Xunit;
 
 public class ExplosionTests : Level
 {
-	static int Count(string name)
-	{
-		return Object.FindObjectsOfType(typeof(Transform)).Count(t => t.name == name);
-	}
-
 	explosivesTrigger Explosives()
 	{
 		var trigger = Trigger<explosivesTrigger>("switch");

@@ -91,7 +91,7 @@ public class OverworldTests : Level
 	public void WithAnAdManagerTheLevelLoadsWhenTheAdIsOverUnlessAdsAreRemoved()
 	{
 		Overworld(12);
-		var ads = Engine.Placeholder("adManager");
+		Engine.Placeholder("adManager");
 		Enter();
 		button.loadGameLevel();
 		Engine.Frame();

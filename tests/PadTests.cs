@@ -11,11 +11,6 @@ public class PadTests : Level
 		void flyLeft() { flew += "left "; }
 	}
 
-	static int Count(string name)
-	{
-		return Object.FindObjectsOfType(typeof(Transform)).Count(t => t.name == name);
-	}
-
 	[Fact]
 	public void PlayerRunsFallsNoFasterThanItsLimitAndStandsOnTheGround()
 	{

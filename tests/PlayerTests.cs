@@ -1,4 +1,3 @@
-using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -37,7 +36,7 @@ public class PlayerTests : Level
 		Engine.Frame();
 		dude.SendMessage("Candy");
 		Assert.Equal(("100", "1"), (score.scoreGUI.text, score.orbsGUI.text));
-		Assert.Single(Object.FindObjectsOfType(typeof(Transform)).Cast<Transform>(), t => t.name == "orbScorePoof(Clone)");
+		Assert.Equal(1, Count("orbScorePoof(Clone)"));
 		Assert.Equal("faceSuperHappy", score.face[0].GetComponent<Renderer>().material.mainTexture.name);
 		dude.SendMessage("Present");
 		Assert.Equal((5, 1), (PlayerPrefs.GetInt("player1totalClips"), PlayerPrefs.GetInt("player1clipsLevel101")));

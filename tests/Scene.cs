@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -26,6 +27,11 @@ public abstract class Scene
 	{
 		Input.PressButton(button);
 		Engine.Frame();
+	}
+
+	protected static int Count(string name)
+	{
+		return UnityEngine.Object.FindObjectsOfType(typeof(Transform)).Count(t => t.name == name);
 	}
 
 	protected static bool Played(string tween)
