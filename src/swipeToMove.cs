@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityScript.Lang;
 
 /// <summary>
-/// Reads the first touch's movement each frame. speed is not used by the code here.
+/// Moves the object each frame by the first touch's movement, times speed, in the direction of the swipe.
 /// </summary>
 [Serializable]
 public class swipeToMove : MonoBehaviour
@@ -26,6 +26,7 @@ public class swipeToMove : MonoBehaviour
 			if (Input.GetTouch(0).phase == TouchPhase.Moved)
 			{
 				touchDeltaPosition = Input.GetTouch(0).deltaPosition;
+				transform.position += new Vector3(touchDeltaPosition.x * speed, touchDeltaPosition.y * speed, 0);
 			}
 		}
 	}

@@ -198,10 +198,11 @@ public class EffectsTests : Scene
 	}
 
 	[Fact]
-	public void KeyNamesRecordTheKeyTypedAndSwipeReadsAMovedTouch()
+	public void KeyNamesRecordTheKeyTypedAndSwipeMovesByAMovedTouch()
 	{
 		ketKeyNames keys = null;
-		Engine.Load("keys", () => { keys = Add<ketKeyNames>("keys"); Add<swipeToMove>("swipe"); });
+		swipeToMove swipe = null;
+		Engine.Load("keys", () => { keys = Add<ketKeyNames>("keys"); swipe = Add<swipeToMove>("swipe"); });
 		Input.PressKey("q");
 		Engine.Frame();
 		keys.pressKey();
@@ -209,7 +210,11 @@ public class EffectsTests : Scene
 		Engine.Frame();
 		keys.pressKey();
 		Assert.Equal("q", keys.keyName);
-		Input.touches = new[] { new Touch { phase = TouchPhase.Moved, deltaPosition = new Vector2(3, 0) } };
+		Input.touches = new[] { new Touch { phase = TouchPhase.Moved, deltaPosition = new Vector2(20, -10) } };
 		Engine.Frame();
+		Assert.Equal(new Vector3(2, -1, 0), swipe.transform.position);
+		Input.touches = new[] { new Touch { phase = TouchPhase.Began, deltaPosition = new Vector2(20, -10) } };
+		Engine.Frame();
+		Assert.Equal(new Vector3(2, -1, 0), swipe.transform.position);
 	}
 }
