@@ -44,16 +44,16 @@ public class faceAnimations : MonoBehaviour
 		faceSprite.DoAnim ("wink");
 	}
 	
-	public void frown () 
+	public IEnumerator frown () 
 	{
 		faceSprite.DoAnim ("frown");
 		animationTarget.Blend ("shakehead");
 		
-		new WaitForSeconds(3);
+		yield return new WaitForSeconds(3);
 		
 		frownSound.Play ();
 		
-		// The face sprite returns to "New Animation" 2 s after the frown.
+		// The face sprite returns to "New Animation" 2 s after the frown sound.
 		StartCoroutine_Auto (beNormal());
 	}
 	

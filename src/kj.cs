@@ -126,7 +126,7 @@ public class kj : MonoBehaviour
 			// loads.
 			if (jigTotal >= requirement)
 			{
-				 levelControl.levelLoad();
+				 StartCoroutine(levelControl.levelLoad());
 			}
 			
 		}

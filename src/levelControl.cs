@@ -95,13 +95,13 @@ public class levelControl : MonoBehaviour
 	}
 	}
 	
-	public void levelLoad()
+	public IEnumerator levelLoad()
 	{
 	GameObject fader = GameObject.Find("fader");
 	iTweenEvent.GetEvent(fader, "fadeOut").Play();
 	gotoLevel = PlayerPrefs.GetString("gotoLevel");
 	PlayerPrefs.SetInt("checkPointSave", 0);
-	new WaitForSeconds(1);
+	yield return new WaitForSeconds(1);
 	Application.LoadLevel("levelLoad");
 	}
 

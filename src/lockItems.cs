@@ -155,7 +155,7 @@ public class lockItems : MonoBehaviour
 	}
 	else if(currency < cost)
 	{
-	guyFace.frown();
+	guyFace.StartCoroutine(guyFace.frown());
 	Debug.Log ("not enough cash there little dude!");
 	}
 	}

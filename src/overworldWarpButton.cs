@@ -10,6 +10,7 @@ public class overworldWarpButton : MonoBehaviour
 	public GameObject target;
 	public GameObject fader;
 	public GameObject hudParent;
+	public bool canWarp;
 	
 	void Start()
 	{
@@ -18,13 +19,23 @@ public class overworldWarpButton : MonoBehaviour
 		fader = GameObject.Find("Fader");
 		hudParent = GameObject.Find("hudPARENT");
 	}
+	// canWarp is set only while the player is inside this button's trigger.
+	void OnTriggerEnter(Collider other)
+	{
+		if (other.gameObject.CompareTag("Player"))
+		canWarp = true;
+	}
+	void OnTriggerExit(Collider other)
+	{
+		if (other.gameObject.CompareTag("Player"))
+		canWarp = false;
+	}
 	/// <summary>
-	/// Every warp button reacts to Y in each scene where it is active, so each active warp button
-	/// starts its own warp.
+	/// Every warp button polls Y, but only the one the player stands at starts its warp.
 	/// </summary>
 	void Update()
 	{
-		if (Input.GetButtonDown("buttY") || InControl.InputManager.ActiveDevice.Action4.WasPressed)
+		if (canWarp && (Input.GetButtonDown("buttY") || InControl.InputManager.ActiveDevice.Action4.WasPressed))
 		StartCoroutine(Warp());
 
 	}

@@ -543,7 +543,7 @@ public virtual void  ApplyDamage(int damage){
     Debug.Log("lose life here");
     
     StartCoroutine(damageEffect());
-    // Health is clamped at 0 so that damageLogic can test for exactly 0. A hit of 2 or more from 3
+    // Health is clamped at 0 so that damageLogic can test for exactly 0. A hit of 3 or more from 3
     // health goes straight to the zero branch.
     if (health <= 0) health =  0;
     damageLogic();
@@ -556,10 +556,10 @@ takeDamageSound.Play();
 iTweenEvent.GetEvent (cam2, "Shake").Play();
 
 
-// Health is hidden pip by pip: 2 hides the third pip, 1 hides the second, and 0 hides all three.
-if(health == 2 ){ health3.gameObject.GetComponent<Renderer>().enabled = false;
+// Health is hidden pip by pip: 2 or less hides the third pip, 1 or less the second, and 0 all three.
+if(health <= 2 ){ health3.gameObject.GetComponent<Renderer>().enabled = false;
                 }
-if(health == 1 ){ health2.gameObject.GetComponent<Renderer>().enabled = false;
+if(health <= 1 ){ health2.gameObject.GetComponent<Renderer>().enabled = false;
                 }
 if(health == 0 ){ health3.gameObject.GetComponent<Renderer>().enabled = false; 
                   health2.gameObject.GetComponent<Renderer>().enabled = false; 

@@ -82,9 +82,9 @@ public class spaceBoss : MonoBehaviour
 		else if (health <= 30)
 			healthBar.GetComponent<Renderer>().material.color = Color.red;
 
-		// Any health below 1 counts as defeat, so damage past zero still triggers it. Nothing here
-		// stops a later hit from starting dead again.
-		if (health < 1)
+		// Only the hit that takes health below 1 starts the defeat; later hits during dead do not
+		// start it again.
+		if (health < 1 && health + damage >= 1)
 		{
 			int s = 0;
 			Color renderColor = healthBar.GetComponent<Renderer>().material.color;

@@ -186,8 +186,7 @@ public class startScreenMenu : MonoBehaviour
 	public virtual void player3 ()
 	{
 		PlayerPrefs.SetString("player", "player3");
-		// Only the third slot starts with devmode set to 1. The other two set it to 0.
-		PlayerPrefs.SetInt("devmode", 1);
+		PlayerPrefs.SetInt("devmode", 0);
 		newStart();
 	}
 

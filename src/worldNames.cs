@@ -11,13 +11,14 @@ public GameObject nameLoc;
 public int newState = 1;
 public OverworldMenu menuScript;
 public GameObject[] allNamePlates;
+public int entries;
 
 public void Start () {
 }
 
 /// <summary>
-/// Old name plates are destroyed at once; the new one appears two seconds later, so only one is
-/// ever on screen.
+/// Old name plates are destroyed at once; the new one appears two seconds after the last entry, so
+/// only one is ever on screen.
 /// </summary>
 public IEnumerator OnTriggerEnter(Collider other) {
   if (other.gameObject.CompareTag("Player")) {
@@ -26,7 +27,9 @@ public IEnumerator OnTriggerEnter(Collider other) {
 	   Destroy(plat);
 	}
 	menuScript.remoteSet(newState);
+	int entry = ++entries;
 	yield return new WaitForSeconds(2);
+	if (entry != entries) yield break;
 	var levelName  = Instantiate(namePlate, nameLoc.transform.position, Quaternion.identity);
 	}
 }

@@ -79,9 +79,9 @@ dude.canMove();
 }
 
 public void Update () {
-// The key press and Action3 poll every frame on every warp button; the canWarp and paused checks
-// in warp decide whether anything happens.
-if(Input.GetKeyDown("x")||InputManager.ActiveDevice.Action3.WasPressed){
+// The key press and Action3 poll every frame on every warp button; only the button of the world the
+// menu shows goes on, and the canWarp and paused checks in warp decide whether anything happens.
+if((Input.GetKeyDown("x")||InputManager.ActiveDevice.Action3.WasPressed)&&OWmenu.state==world){
 StartCoroutine(warp());
 }
 }

@@ -106,7 +106,9 @@ public class BossTests : Level
 		Assert.Equal("305", PlayerPrefs.GetString("player1justBeat"));
 		Assert.True(player.noMoving && !score.takeDamage);
 		Assert.False(boss.faceLeftTrigger.activeSelf || boss.faceRightTrigger.activeSelf);
+		boss.snowball(10);
 		Engine.Run(4.7f);
+		Assert.Single(iTweenEvent.played, "key.keyMove");
 		Assert.False(boss.bossMusic);
 		Assert.True(Played("key.keyMove") && boss.keyMusic.isPlaying && !boss.actualGuy.activeSelf);
 		Assert.False(boss.GetComponent<Collider>().enabled || boss.healthSetUp.activeSelf);

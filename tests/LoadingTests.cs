@@ -107,10 +107,11 @@ public class LoadingTests : Scene
 		var control = GameObject.Find("levelControl").GetComponent<levelControl>();
 		Engine.Placeholder("fader", "fadeOut");
 		PlayerPrefs.SetInt("checkPointSave", 1);
-		control.levelLoad();
+		control.StartCoroutine(control.levelLoad());
 		Engine.Frame();
+		Assert.True(Played("fader.fadeOut") && Application.loadedLevelName == "level100");
+		Engine.Run(1);
 		Assert.Equal("levelLoad", Application.loadedLevelName);
-		Assert.True(Played("fader.fadeOut"));
 		Assert.Equal(0, PlayerPrefs.GetInt("checkPointSave"));
 		foreach (var button in new (System.Action, string)[] { (control.endLevel, "levelSelect"), (control.backLevelSelect, "levelSelectNoMusic"),
 			(control.backTitle, "paperTitle"), (control.level100, "level100"), (control.loadTitle, "soundTitle"),
@@ -174,7 +175,7 @@ public class LoadingTests : Scene
 		Engine.Frame();
 		Assert.Equal("", PlayerPrefs.GetString("gotoLevel"));
 		open.levelButton();
-		Engine.Frame();
+		Engine.Run(1);
 		Assert.Equal(("102", 1), (PlayerPrefs.GetString("gotoLevel"), PlayerPrefs.GetInt("cutscene")));
 		Assert.Equal("levelLoad", Application.loadedLevelName);
 	}

@@ -154,6 +154,10 @@ public class OverworldTests : Level
 		player.zpos = 3;
 		InputManager.ActiveDevice.Action3.Press();
 		Engine.Frame();
+		Assert.True(menu.paused && !player.noMoving);
+		menu.remoteSet(2);
+		InputManager.ActiveDevice.Action3.Press();
+		Engine.Frame();
 		Assert.True(player.noMoving);
 		Assert.False(menu.paused || menu.gameObject.activeSelf);
 		Assert.Equal(1, Time.timeScale);
@@ -175,8 +179,12 @@ public class OverworldTests : Level
 		Overworld(0);
 		var spot = Engine.Placeholder("cave");
 		spot.transform.position = new Vector3(-70, 0, 0);
-		var warp = Engine.Placeholder("caveWarp").AddComponent<overworldWarpButton>();
+		var warp = Trigger<overworldWarpButton>("caveWarp");
 		warp.locName = "cave";
+		Away(warp);
+		Press("buttY");
+		Assert.False(player.noMoving);
+		warp.transform.position = dude.transform.position;
 		Engine.Frame();
 		Press("buttY");
 		Assert.True(player.noMoving && GameObject.Find("warpSound").GetComponent<AudioSource>().isPlaying);

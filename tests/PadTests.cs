@@ -183,10 +183,13 @@ public class PadTests : Level
 		Engine.Frame();
 		Assert.Equal(4, player.fallLimit);
 		Assert.True(show.water.activeSelf);
-		dude.transform.position = new Vector3(150, 0, 0);
+		var next = Trigger<waterTrigger>("next");
+		next.transform.position = dude.transform.position = new Vector3(150, 0, 0);
 		Engine.Frame();
 		Assert.Equal(player.normalFallLimit, player.fallLimit);
+		Engine.Run(0.2f);
 		Assert.True(show.water.activeSelf);
+		Away(next);
 		Engine.Run(0.2f);
 		Assert.False(show.water.activeSelf);
 	}

@@ -76,8 +76,10 @@ public class ShopTests : Scene
 		hat.selecyItem();
 		popup.unlockItem();
 		Assert.Equal((40, 0), (PlayerPrefs.GetInt("currency"), PlayerPrefs.GetInt("item28")));
-		Assert.True(popup.gameObject.activeSelf && face.frownSound.isPlaying);
+		Assert.True(popup.gameObject.activeSelf && !face.frownSound.isPlaying);
 		Assert.Equal(("frown", "shakehead"), (face.faceSprite.playing, face.animationTarget.playing));
+		Engine.Run(3);
+		Assert.True(face.frownSound.isPlaying);
 		Engine.Run(2);
 		Assert.Equal("New Animation", face.faceSprite.playing);
 		popup.closePUConfrim();

@@ -41,7 +41,7 @@ public class StartScreenTests : Scene
 
 	[Theory]
 	[InlineData("player1", 0)]
-	[InlineData("player3", 1)]
+	[InlineData("player3", 0)]
 	public void ChoosingASlotLoadsTheOverworldThroughLevelLoad(string slot, int devmode)
 	{
 		StartScreen();
