@@ -1,8 +1,6 @@
 using System;
 using InControl;
-using Boo.Lang.Runtime;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable]
 public class spaceBossTriggers : MonoBehaviour

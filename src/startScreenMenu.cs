@@ -2,9 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using InControl;
-using Boo.Lang.Runtime;
 using UnityEngine;
-using UnityScript.Lang;
 
 /// <summary>
 /// Start-screen menu driven by an integer state: 1 start menu, 2 save slots, 3 choose slot to
@@ -136,35 +134,35 @@ public class startScreenMenu : MonoBehaviour
 	/// </summary>
 	public virtual void getPlayerTotals ()
 	{
-		p1PaperClipsTotal = PlayerPrefs.GetInt(RuntimeServices.op_Addition("player1", "totalClips"));
-		p1ButtonTotal = PlayerPrefs.GetInt(RuntimeServices.op_Addition("player1", "buttonTotal"));
+		p1PaperClipsTotal = PlayerPrefs.GetInt("player1totalClips");
+		p1ButtonTotal = PlayerPrefs.GetInt("player1buttonTotal");
 		// The sum is stored as a float so the division below is not integer division.
 		p1Total = p1PaperClipsTotal + p1ButtonTotal;
 		// Progress is the share of totalEverything collected. For example, 30 clips + 10 buttons
 		// with totalEverything 200 gives 40 / 200 * 100 = 20, shown as "20%".
 		p1Percent = (p1Total / totalEverything) * 100;
-		p1PaperClipsTotalGUI.text = RuntimeServices.op_Addition(string.Empty, p1PaperClipsTotal);
-		p1ButtonTotalGUI.text = RuntimeServices.op_Addition(string.Empty, p1ButtonTotal);
+		p1PaperClipsTotalGUI.text = string.Empty + p1PaperClipsTotal;
+		p1ButtonTotalGUI.text = string.Empty + p1ButtonTotal;
 		// "F0" rounds to a whole number, so 19.6 shows as "20%". Both percent labels get the same
 		// text.
-		p1PercentGUI.text = RuntimeServices.op_Addition(p1Percent.ToString("F0"), "%");
-		p1XPercentGUI.text = RuntimeServices.op_Addition(p1Percent.ToString("F0"), "%");
-		p2PaperClipsTotal = PlayerPrefs.GetInt(RuntimeServices.op_Addition("player2", "totalClips"));
-		p2ButtonTotal = PlayerPrefs.GetInt(RuntimeServices.op_Addition("player2", "buttonTotal"));
+		p1PercentGUI.text = p1Percent.ToString("F0") + "%";
+		p1XPercentGUI.text = p1Percent.ToString("F0") + "%";
+		p2PaperClipsTotal = PlayerPrefs.GetInt("player2totalClips");
+		p2ButtonTotal = PlayerPrefs.GetInt("player2buttonTotal");
 		p2Total = p2PaperClipsTotal + p2ButtonTotal;
 		p2Percent = (p2Total / totalEverything) * 100;
-		p2PaperClipsTotalGUI.text = RuntimeServices.op_Addition(string.Empty, p2PaperClipsTotal);
-		p2ButtonTotalGUI.text = RuntimeServices.op_Addition(string.Empty, p2ButtonTotal);
-		p2PercentGUI.text = RuntimeServices.op_Addition(p2Percent.ToString("F0"), "%");
-		p2XPercentGUI.text = RuntimeServices.op_Addition(p2Percent.ToString("F0"), "%");
-		p3PaperClipsTotal = PlayerPrefs.GetInt(RuntimeServices.op_Addition("player3", "totalClips"));
-		p3ButtonTotal = PlayerPrefs.GetInt(RuntimeServices.op_Addition("player3", "buttonTotal"));
+		p2PaperClipsTotalGUI.text = string.Empty + p2PaperClipsTotal;
+		p2ButtonTotalGUI.text = string.Empty + p2ButtonTotal;
+		p2PercentGUI.text = p2Percent.ToString("F0") + "%";
+		p2XPercentGUI.text = p2Percent.ToString("F0") + "%";
+		p3PaperClipsTotal = PlayerPrefs.GetInt("player3totalClips");
+		p3ButtonTotal = PlayerPrefs.GetInt("player3buttonTotal");
 		p3Total = p3PaperClipsTotal + p3ButtonTotal;
 		p3Percent = (p3Total / totalEverything) * 100;
-		p3PaperClipsTotalGUI.text = RuntimeServices.op_Addition(string.Empty, p3PaperClipsTotal);
-		p3ButtonTotalGUI.text = RuntimeServices.op_Addition(string.Empty, p3ButtonTotal);
-		p3PercentGUI.text = RuntimeServices.op_Addition(p3Percent.ToString("F0"), "%");
-		p3XPercentGUI.text = RuntimeServices.op_Addition(p3Percent.ToString("F0"), "%");
+		p3PaperClipsTotalGUI.text = string.Empty + p3PaperClipsTotal;
+		p3ButtonTotalGUI.text = string.Empty + p3ButtonTotal;
+		p3PercentGUI.text = p3Percent.ToString("F0") + "%";
+		p3XPercentGUI.text = p3Percent.ToString("F0") + "%";
 	}
 
 	public virtual void player1 ()

@@ -2,9 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using InControl;
-using Boo.Lang.Runtime;
 using UnityEngine;
-using UnityScript.Lang;
 
 /// <summary>
 /// A cursor that moves over selectedObject and broadcasts the matching entry of method on Submit.
@@ -159,13 +157,13 @@ public class startScreenSelect : MonoBehaviour
 			Debug.Log("call method");
 			// DontRequireReceiver means a method name that no script on objectWithScript
 			// implements is silently ignored.
-			objectWithScript.BroadcastMessage(RuntimeServices.op_Addition(string.Empty, methodToCall), SendMessageOptions.DontRequireReceiver);
+			objectWithScript.BroadcastMessage(methodToCall, SendMessageOptions.DontRequireReceiver);
 		}
 	}
 
 	public  virtual void camControls ()
 	{
-		control2.BroadcastMessage(RuntimeServices.op_Addition(string.Empty, methodToCall), SendMessageOptions.DontRequireReceiver);
+		control2.BroadcastMessage(methodToCall, SendMessageOptions.DontRequireReceiver);
 	}
 
 	public void Main ()
