@@ -894,5 +894,4 @@ public virtual  IEnumerator endDoor(){
     gameObject.SendMessage("cutsceneEnd");
 }
 
-public virtual void Main() {}
 }

@@ -339,8 +339,4 @@ public class spaceBoss : MonoBehaviour
 	public virtual void Update()
 	{
 	}
-
-	public virtual void Main()
-	{
-	}
 }

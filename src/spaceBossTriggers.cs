@@ -52,8 +52,4 @@ public class spaceBossTriggers : MonoBehaviour
 		}
 	}
 
-	public void Main ()
-	{
-	}
-
 }

@@ -386,8 +386,4 @@ public class startScreenMenu : MonoBehaviour
 	{
 	}
 
-	public void Main ()
-	{
-	}
-
 }

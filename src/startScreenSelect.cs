@@ -166,8 +166,4 @@ public class startScreenSelect : MonoBehaviour
 		control2.BroadcastMessage(methodToCall, SendMessageOptions.DontRequireReceiver);
 	}
 
-	public void Main ()
-	{
-	}
-
 }

@@ -15,8 +15,4 @@ public class startTrigger : MonoBehaviour
 		}
 	}
 
-	public void Main ()
-	{
-	}
-
 }

@@ -29,8 +29,4 @@ public class swipeToMove : MonoBehaviour
 		}
 	}
 
-	public void Main ()
-	{
-	}
-
 }

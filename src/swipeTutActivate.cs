@@ -55,8 +55,4 @@ public class swipeTutActivate : MonoBehaviour
 		Time.timeScale = ((float)0);
 	}
 
-	public void Main ()
-	{
-	}
-
 }

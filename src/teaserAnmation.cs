@@ -22,8 +22,4 @@ public class teaserAnmation : MonoBehaviour
 		mutoidAnim.Blend("attack");
 	}
 
-	public void Main ()
-	{
-	}
-
 }

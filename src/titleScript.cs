@@ -76,8 +76,4 @@ public class titleScript : MonoBehaviour
 		Application.LoadLevel("level100");
 	}
 
-	public void Main ()
-	{
-	}
-
 }

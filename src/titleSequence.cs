@@ -77,8 +77,4 @@ public class titleSequence : MonoBehaviour
 	{
 	}
 
-	public void Main ()
-	{
-	}
-
 }

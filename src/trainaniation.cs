@@ -20,8 +20,4 @@ public class trainaniation : MonoBehaviour
 		trainAnim["TrainBackground"].speed = Speedage;
 	}
 
-	public void Main ()
-	{
-	}
-
 }

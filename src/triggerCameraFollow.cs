@@ -45,8 +45,4 @@ public class triggerCameraFollow : MonoBehaviour
 		}
 	}
 
-	public void Main ()
-	{
-	}
-
 }
