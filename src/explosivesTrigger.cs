@@ -57,7 +57,7 @@ public class explosivesTrigger : MonoBehaviour
 		
 		// Needs an active object named "dude" with a PlatformController.
 		target = GameObject.Find ("dude");
-		PlatformController jumpScript = target.GetComponent(typeof(PlatformController)) as PlatformController;
+		PlatformController jumpScript = target.GetComponent<PlatformController>();
 		
 		yield return new WaitForSeconds(0.5f);
 		

@@ -15,7 +15,7 @@ public class jukeBoxRemote : MonoBehaviour
 		{
 			// Needs an active object named "jukeBox" with the component, or the next lines throw.
 			var activateSong = GameObject.Find ("jukeBox");
-			var song = activateSong.GetComponent(typeof(jukeBox)) as jukeBox;
+			var song = activateSong.GetComponent<jukeBox>();
 			
 			if (songNumber == 1)
 				song.s1 ();

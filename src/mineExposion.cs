@@ -19,7 +19,7 @@ public class mineExposion : MonoBehaviour
 		if(bomb){
 			GameObject other = GameObject.Find("dude");
 			cam2 = GameObject.Find("cam2");
-			cameraWithYoffset camScript = (cameraWithYoffset) cam2.GetComponent(typeof(cameraWithYoffset));
+			cameraWithYoffset camScript = cam2.GetComponent<cameraWithYoffset>();
 				if (other)
 				{
 				float dist = Vector3.Distance(other.transform.position, transform.position);

@@ -45,7 +45,7 @@ public class overworldWarpButton : MonoBehaviour
 	}
 	IEnumerator Warp()
 	{
-	PlatformController dude = (PlatformController)target.GetComponent(typeof(PlatformController));
+	PlatformController dude = target.GetComponent<PlatformController>();
 		
 	dude.cantMove();
 	
@@ -54,7 +54,7 @@ public class overworldWarpButton : MonoBehaviour
 	
 	iTweenEvent.GetEvent(hudParent,"moveOut").Play();
 	
-	FadeLogic fadeScript = (FadeLogic)fader.GetComponent(typeof(FadeLogic));
+	FadeLogic fadeScript = fader.GetComponent<FadeLogic>();
 	
 	fadeScript.quickFadeOut();
 		

@@ -265,7 +265,7 @@ public class scoreKeeper : MonoBehaviour
 		
 		if(vdayHud == 0)vdayHudObject.gameObject.SetActiveRecursively (false);
 		
-		FadeLogic fadeScript = (FadeLogic) fader.GetComponent(typeof(FadeLogic));
+		FadeLogic fadeScript = fader.GetComponent<FadeLogic>();
 		StartCoroutine(fadeScript.fadeIn());
 		
 		yield return new WaitForSeconds(0.5f);
@@ -794,7 +794,7 @@ foreach (GameObject dude in dudes) {
   dude.SetActive(false);
 }
 	
-	CharacterController collider = (CharacterController) GetComponent(typeof(CharacterController));
+	CharacterController collider = GetComponent<CharacterController>();
 	collider.enabled = false;
 	
 	Controller.cantMove();
@@ -887,7 +887,7 @@ public virtual void beatSpaceBoss(){ StartCoroutine(beatLevelScoreKeeper()); }
 /// </summary>
 public virtual  IEnumerator endDoor(){
     GameObject door = GameObject.Find("enddoor");
-    vday_endDoor doorScript  = (vday_endDoor)door.GetComponent(typeof(vday_endDoor));
+    vday_endDoor doorScript  = door.GetComponent<vday_endDoor>();
     gameObject.SendMessage("cutsceneLeft");
     StartCoroutine(doorScript.openDoor());
     yield return new WaitForSeconds(2.5f);

@@ -302,7 +302,7 @@ public class startScreenMenu : MonoBehaviour
 		startMenu.SetActive(true);
 		// The save-slot selector stays active for a second while the camera tween plays, then it
 		// is hidden.
-		yield return new WaitForSeconds(((float)1));
+		yield return new WaitForSeconds(1);
 		selector.SetActive(false);
 	}
 
@@ -369,7 +369,7 @@ public class startScreenMenu : MonoBehaviour
 	{
 		StartCoroutine(deleteScript.deletePlayer());
 		deleteObject.SetActive(true);
-		yield return new WaitForSeconds(((float)1));
+		yield return new WaitForSeconds(1);
 		toSaveMenu();
 		yield return new WaitForSeconds(0.3F);
 		deleteObject.SetActive(false);

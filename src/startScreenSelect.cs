@@ -78,7 +78,7 @@ public class startScreenSelect : MonoBehaviour
 	public  virtual void moveUp ()
 	{
 		// "Up" goes to a higher index. The cursor stops at the ends and never wraps.
-		if (state < (((System.Array)selectedObject).Length - 1))
+		if (state < selectedObject.Length - 1)
 		{
 			state++;
 			move();

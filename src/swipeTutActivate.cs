@@ -52,7 +52,7 @@ public class swipeTutActivate : MonoBehaviour
 		currentTutParent.SetActiveRecursively(true);
 		// A timeScale of 0 pauses everything time-based while the tutorial is open. Something else
 		// has to set it back to unpause.
-		Time.timeScale = ((float)0);
+		Time.timeScale = 0;
 	}
 
 }

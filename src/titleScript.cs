@@ -72,7 +72,7 @@ public class titleScript : MonoBehaviour
 	{
 		iTweenEvent.GetEvent(titleLogo, "fade").Play();
 		loading.SetActive(true);
-		yield return new WaitForSeconds(((float)1));
+		yield return new WaitForSeconds(1);
 		Application.LoadLevel("level100");
 	}
 

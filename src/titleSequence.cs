@@ -35,13 +35,13 @@ public class titleSequence : MonoBehaviour
 		// layer. jumpLand plays at double speed.
 		animationTarget["jumpLand"].layer = 2;
 		animationTarget["attack"].layer = 2;
-		animationTarget["jumpLand"].speed = ((float)2);
-		yield return new WaitForSeconds(((float)2));
+		animationTarget["jumpLand"].speed = 2;
+		yield return new WaitForSeconds(2);
 		iTweenEvent.GetEvent(dude, "walkIn").Play();
 		animationTarget.CrossFade("run");
-		yield return new WaitForSeconds(((float)3));
+		yield return new WaitForSeconds(3);
 		animationTarget.CrossFade("idleRight");
-		yield return new WaitForSeconds(((float)1));
+		yield return new WaitForSeconds(1);
 		// Swapping face for smile for 0.6 seconds, and later for wink for 0.3 seconds, makes a
 		// brief expression.
 		face.SetActive(false);
@@ -49,13 +49,13 @@ public class titleSequence : MonoBehaviour
 		yield return new WaitForSeconds(0.6F);
 		face.SetActive(true);
 		smile.SetActive(false);
-		yield return new WaitForSeconds(((float)2));
+		yield return new WaitForSeconds(2);
 		fire.Play();
 		fireLight.SetActive(true);
 		iTweenEvent.GetEvent(dude, "goUp").Play();
-		yield return new WaitForSeconds(((float)3));
+		yield return new WaitForSeconds(3);
 		iTweenEvent.GetEvent(dude, "wiggle").Play();
-		yield return new WaitForSeconds(((float)2));
+		yield return new WaitForSeconds(2);
 		// The fire and its light stop together when the descent begins, 5 seconds after they
 		// started.
 		fire.Stop();
@@ -65,7 +65,7 @@ public class titleSequence : MonoBehaviour
 		animationTarget.CrossFade("jumpLand");
 		yield return new WaitForSeconds(0.8F);
 		animationTarget.CrossFade("idleRight");
-		yield return new WaitForSeconds(((float)1));
+		yield return new WaitForSeconds(1);
 		face.SetActive(false);
 		wink.SetActive(true);
 		yield return new WaitForSeconds(0.3F);

@@ -29,7 +29,7 @@ public class triggerCameraFollow : MonoBehaviour
 			// The camera is found by the name "cam2" and must carry cameraWithYoffset, or the
 			// calls below throw.
 			target = GameObject.Find("cam2");
-			cameraWithYoffset controller = (cameraWithYoffset)target.GetComponent(typeof(cameraWithYoffset));
+			cameraWithYoffset controller = target.GetComponent<cameraWithYoffset>();
 			if (cameraFollow1 == val)
 			{
 				controller.followPlatform1();
