@@ -37,12 +37,12 @@ public class explosivesTrigger : MonoBehaviour
 		yield return new WaitForSeconds(timeToBoom);
 		// Two explosions spawn 0.2 s apart, and this trigger is destroyed 4.5 s later: 7.2 s after
 		// entry with the default 2.5.
-		GameObject boom = Instantiate(explosives, exPlacement.gameObject.transform.position, exPlacement.gameObject.transform.rotation) as GameObject;
+		Instantiate(explosives, exPlacement.gameObject.transform.position, exPlacement.gameObject.transform.rotation);
 		Destroy(tntArt);
 		
 		yield return new WaitForSeconds(0.2f);
 		
-		GameObject boom2 = Instantiate(explosives, exPlacement.gameObject.transform.position, exPlacement.gameObject.transform.rotation) as GameObject;
+		Instantiate(explosives, exPlacement.gameObject.transform.position, exPlacement.gameObject.transform.rotation);
 		
 		yield return new WaitForSeconds(4.5f);
 		

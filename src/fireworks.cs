@@ -25,6 +25,6 @@ public class fireworks : MonoBehaviour
 	
 	public void shootFirework ()
 	{
-		GameObject boom = Instantiate(any, transform.position, Quaternion.identity) as GameObject;
+		Instantiate(any, transform.position, Quaternion.identity);
 	}
 }

@@ -36,13 +36,9 @@ public class lockItems : MonoBehaviour
 	/// </summary>
 	public void causeReset(){
 		lockScripts = (lockItems[])Object.FindObjectsOfType(typeof(lockItems));
-		var scripts = lockScripts;
-		int index = 0;var count = scripts.Length;
-		while(index < count){
-			var script = scripts[index];
+		foreach(lockItems script in lockScripts){
 			if(script != this)
 			script.resetLocks();
-		++index;
 		}
 	}
 	public void resetLocks(){

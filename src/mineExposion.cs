@@ -42,8 +42,7 @@ public class mineExposion : MonoBehaviour
 	// A snowball that hits nothing pops after 5 seconds and removes its parent.
 	if(snowball){
 	yield return new WaitForSeconds (5);
-	GameObject clone;
-	clone = (GameObject) Instantiate(poof, transform.position, transform.rotation);	
+	Instantiate(poof, transform.position, transform.rotation);	
 	Destroy(Parent);
 	}
 	}
@@ -60,13 +59,11 @@ public class mineExposion : MonoBehaviour
 		if(!mine)
 		other.gameObject.BroadcastMessage("makeJump");
 		if(mine){
-		GameObject minePoof;
-		minePoof = (GameObject) Instantiate(poof, transform.position, transform.rotation);
+		Instantiate(poof, transform.position, transform.rotation);
 		Destroy(Parent);
 		}
 		if(snowball){
-		GameObject clone;
-		clone = (GameObject) Instantiate(poof, transform.position, transform.rotation);	
+		Instantiate(poof, transform.position, transform.rotation);	
 		Destroy(Parent);
 		}
 		}

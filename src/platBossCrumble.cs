@@ -38,8 +38,7 @@ public bool manaulDestruction;
 		}
 		yield return new WaitForSeconds(seconds);
 		if(canpoof){
-		GameObject clone;
-		clone = (GameObject)Instantiate(poof, transform.position, transform.rotation);
+		Instantiate(poof, transform.position, transform.rotation);
 		}
 		// Each destroyer that enters starts its own coroutine, so a second hit during the delay
 		// shakes the block again and spawns another poof.
@@ -51,8 +50,7 @@ public bool manaulDestruction;
 	{
 		yield return new WaitForSeconds(seconds);
 		if(canpoof){
-		GameObject clone;
-		clone = (GameObject)Instantiate(poof, transform.position, transform.rotation);
+		Instantiate(poof, transform.position, transform.rotation);
 		}
 		Destroy(this.gameObject);
 	}

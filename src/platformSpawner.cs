@@ -11,7 +11,7 @@ public int timeToSpawn = 4;
 	// Use this for initialization
 	void Start ()
 	{
-	GameObject platformSpawnedFirstTime = 	(GameObject)Instantiate(platform, transform.position, transform.rotation);
+	Instantiate(platform, transform.position, transform.rotation);
 
 	}
 
@@ -28,7 +28,7 @@ public int timeToSpawn = 4;
 		
 		canSpawn = false;
 		yield return new WaitForSeconds(timeToSpawn);//could do coroutines all day came out shit
-		GameObject platformRESpawned = (GameObject)Instantiate(platform, transform.position, transform.rotation);	
+		Instantiate(platform, transform.position, transform.rotation);	
 		canSpawn = true;
 		}
 	}

@@ -21,8 +21,7 @@ public class portal : MonoBehaviour
 	IEnumerator OnTriggerEnter(Collider other)
 	{
 		if(other.gameObject.CompareTag("Player"))
-		{//look script up on target 
-		PlatformController someScript = target.GetComponent<PlatformController>();	
+		{
 			// Both fade events are started in the same frame, so how they combine is up to how the
 			// events are set up on the fader.
 			if(needsFade)

@@ -510,7 +510,7 @@ buttonsSilver++;
 orbsGUI.text = ""+buttonsSilver;
 orbsBLACKGUI.text = ""+buttonsSilver;
 setScoreOnUI();
-var poof = (GameObject)Instantiate(orbScorePoof, transform.position, transform.rotation);
+Instantiate(orbScorePoof, transform.position, transform.rotation);
 
 
 // Only these exact counts give a life, so counters past 700 give none.
@@ -592,7 +592,7 @@ public virtual IEnumerator respawn()
   // The camera stops following during the move to the spawn point and starts again after it, so it
   // does not track the jump.
   cam2.gameObject.SendMessage("dontFollow");
-  var deathpoofshort = (GameObject)Instantiate(deathParticle, transform.position, Quaternion.identity);
+  Instantiate(deathParticle, transform.position, Quaternion.identity);
 Controller.noMoving = true;
   livesGUI.text = "x"+lives;
   PlayerPrefs.SetInt(""+player +"" + "lives",lives);  
@@ -653,7 +653,7 @@ GameButtonsMenu.canPause = false;
 		
         diedSound.Play();
 
-		var deathpoof = (GameObject)Instantiate(deathParticle, transform.position, Quaternion.identity);
+		Instantiate(deathParticle, transform.position, Quaternion.identity);
 		// The player object is turned off after the death effect is spawned at its position.
 		gameObject.active = false;
 
@@ -690,7 +690,7 @@ GameButtonsMenu.canPause = false;
         diedSound.Play();
         
 
-		var deathpoof = (GameObject)Instantiate(deathParticle, transform.position, Quaternion.identity);
+		Instantiate(deathParticle, transform.position, Quaternion.identity);
 		gameObject.active = false;
 
 		iTweenEvent.GetEvent (fader, "menuHalfFade").Play();
@@ -705,7 +705,7 @@ GameButtonsMenu.canPause = false;
 /// </summary>
 public virtual IEnumerator damageEffect(){
 StartCoroutine(frown());
-var damageParticleOb = (GameObject)Instantiate(damageParticle, transform.position, transform.rotation);
+Instantiate(damageParticle, transform.position, transform.rotation);
 yield return new WaitForSeconds(1);
 if (!dead)takeDamage = true;
 }
@@ -750,21 +750,21 @@ foreach (GameObject item in menulevelComplete)item.SetActive(true);
 yield return new WaitForSeconds(1);
 
 breakIce.Play();
-var endpoof1 = (GameObject)Instantiate(completePoof, ClipCompleteGUI.transform.position, Quaternion.identity);
+Instantiate(completePoof, ClipCompleteGUI.transform.position, Quaternion.identity);
 // Shows clips from this run out of 3, which is the count that drives the art.
 ClipCompleteGUI.text = ""+levelClipScore+"/3";
 
 yield return new WaitForSeconds(0.3f);
 
 breakIce.Play();
-var endpoof2 = (GameObject)Instantiate(completePoof, buttonsENDGUI.transform.position, Quaternion.identity);
+Instantiate(completePoof, buttonsENDGUI.transform.position, Quaternion.identity);
 buttonsENDGUI.text = ""+buttonsSilver;
 
 
 yield return new WaitForSeconds(0.3f);
 
 breakIce.Play();
-var endpoof3 = (GameObject)Instantiate(completePoof, GoldButtonTotalGUI.transform.position, Quaternion.identity);
+Instantiate(completePoof, GoldButtonTotalGUI.transform.position, Quaternion.identity);
 if (gotButton == 1)GoldButtonTotalGUI.text = "1/1";
 if (gotButton == 0)GoldButtonTotalGUI.text = "0/1";
 
@@ -772,7 +772,7 @@ yield return new WaitForSeconds(0.3f);
 
 breakIce.Play();
 
-var endpoof4 = (GameObject)Instantiate(completePoof, finalScoreGUI.transform.position, Quaternion.identity);
+Instantiate(completePoof, finalScoreGUI.transform.position, Quaternion.identity);
 
 finalScoreGUI.text = ""+score;
 if(score == stageHigh) finalScoreGUI.text = "New Best - " + stageHigh;
@@ -814,7 +814,7 @@ foreach (GameObject dude in dudes) {
     
     		cam2.gameObject.SendMessage ("dontFollow" , SendMessageOptions.DontRequireReceiver);
 
-		var deathpoof = (GameObject)Instantiate(deathParticleBonus, transform.position, Quaternion.identity);
+		Instantiate(deathParticleBonus, transform.position, Quaternion.identity);
 
 
 		iTweenEvent.GetEvent (fader, "menuHalfFade").Play();
@@ -853,13 +853,13 @@ yield return new WaitForSeconds(1);
 
 
 breakIce.Play();
-var endpoof2 = (GameObject)Instantiate(completePoof, buttonsBonusENDGUI.transform.position, Quaternion.identity);
+Instantiate(completePoof, buttonsBonusENDGUI.transform.position, Quaternion.identity);
 buttonsBonusENDGUI.text = ""+buttonsSilver;
 
 yield return new WaitForSeconds(0.3f);
 breakIce.Play();
 
-var endpoof4 = (GameObject)Instantiate(completePoof, finalScoreBONUSGUI.transform.position, Quaternion.identity);
+Instantiate(completePoof, finalScoreBONUSGUI.transform.position, Quaternion.identity);
 finalScoreBONUSGUI.text = ""+score;
 if(score == stageHigh) finalScoreBONUSGUI.text = "New Best - " + stageHigh;
 

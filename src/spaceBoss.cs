@@ -86,11 +86,10 @@ public class spaceBoss : MonoBehaviour
 		// start it again.
 		if (health < 1 && health + damage >= 1)
 		{
-			int s = 0;
 			Color renderColor = healthBar.GetComponent<Renderer>().material.color;
 			// Alpha 0 hides the bar while its object stays active until dead turns off
 			// healthSetUp.
-			renderColor.a = s;
+			renderColor.a = 0;
 			healthBar.GetComponent<Renderer>().material.color = renderColor;
 			StartCoroutine(dead());
 		}
@@ -131,27 +130,27 @@ public class spaceBoss : MonoBehaviour
         // boom is found only 3 seconds after Start, so a defeat earlier than that would find it
         // unset.
         boom.GetComponent<AudioSource>().Play();
-        GameObject deadPoof6 =(GameObject)GameObject.Instantiate(boltPoof,poo2.transform.position,Quaternion.identity);
-		GameObject deadPoof6a =(GameObject)GameObject.Instantiate(boltPoof,poo2a.transform.position,Quaternion.identity);
+        GameObject.Instantiate(boltPoof,poo2.transform.position,Quaternion.identity);
+		GameObject.Instantiate(boltPoof,poo2a.transform.position,Quaternion.identity);
         yield return new WaitForSeconds(.5f);
         boom.GetComponent<AudioSource>().Play();
-        GameObject deadPoof1 =(GameObject)GameObject.Instantiate(boltPoof,poo1.transform.position,Quaternion.identity);
-		GameObject deadPoof1a =(GameObject)GameObject.Instantiate(boltPoof,poo1a.transform.position,Quaternion.identity);
+        GameObject.Instantiate(boltPoof,poo1.transform.position,Quaternion.identity);
+		GameObject.Instantiate(boltPoof,poo1a.transform.position,Quaternion.identity);
         yield return new WaitForSeconds(.2f);
         boom.GetComponent<AudioSource>().Play();
-        GameObject deadPoof2 =(GameObject)GameObject.Instantiate(boltPoof,poo2.transform.position,Quaternion.identity);
-		GameObject deadPoof2a =(GameObject)GameObject.Instantiate(boltPoof,poo2a.transform.position,Quaternion.identity);
+        GameObject.Instantiate(boltPoof,poo2.transform.position,Quaternion.identity);
+		GameObject.Instantiate(boltPoof,poo2a.transform.position,Quaternion.identity);
         yield return new WaitForSeconds(.3f);
         boom.GetComponent<AudioSource>().Play();
-        GameObject deadPoof3 =(GameObject)GameObject.Instantiate(boltPoof,poo3.transform.position,Quaternion.identity);
-		GameObject deadPoof3a =(GameObject)GameObject.Instantiate(boltPoof,poo3a.transform.position,Quaternion.identity);
+        GameObject.Instantiate(boltPoof,poo3.transform.position,Quaternion.identity);
+		GameObject.Instantiate(boltPoof,poo3a.transform.position,Quaternion.identity);
         yield return new WaitForSeconds(.2f);
-        GameObject deadPoof4 =(GameObject)GameObject.Instantiate(boltPoof,poo2.transform.position,Quaternion.identity);
-        GameObject deadPoof4a =(GameObject)GameObject.Instantiate(boltPoof,poo2a.transform.position,Quaternion.identity);
+        GameObject.Instantiate(boltPoof,poo2.transform.position,Quaternion.identity);
+        GameObject.Instantiate(boltPoof,poo2a.transform.position,Quaternion.identity);
         yield return new WaitForSeconds(.3f);
         boom.GetComponent<AudioSource>().Play();
-        GameObject deadPoof5 =(GameObject)GameObject.Instantiate(boltPoof,poo3.transform.position,Quaternion.identity);
-        GameObject deadPoof5a =(GameObject)GameObject.Instantiate(boltPoof,poo3a.transform.position,Quaternion.identity);
+        GameObject.Instantiate(boltPoof,poo3.transform.position,Quaternion.identity);
+        GameObject.Instantiate(boltPoof,poo3a.transform.position,Quaternion.identity);
         actualGuy.SetActive(false);
         iTweenEvent.GetEvent(key, "keyMove").Play();
         yield return new WaitForSeconds(0.5f);
@@ -289,30 +288,30 @@ public class spaceBoss : MonoBehaviour
 	public virtual IEnumerator shootOne()
 	{
 		yield return new WaitForSeconds(1);
-		GameObject clapOne =(GameObject)GameObject.Instantiate(boltPoof, shooterLoc.transform.position, Quaternion.identity);
+		GameObject.Instantiate(boltPoof, shooterLoc.transform.position, Quaternion.identity);
         shooter.shooting();
 	}
 
 	public virtual IEnumerator shootTwo()
 	{
 		yield return new WaitForSeconds(1);
-		GameObject clapOne =(GameObject)GameObject.Instantiate(boltPoof, shooterLoc.transform.position, Quaternion.identity);
+		GameObject.Instantiate(boltPoof, shooterLoc.transform.position, Quaternion.identity);
         shooter.shooting();
 		yield return new WaitForSeconds(1.8f);
-		GameObject clapTwo =(GameObject)GameObject.Instantiate(boltPoof, shooterLoc.transform.position, Quaternion.identity);
+		GameObject.Instantiate(boltPoof, shooterLoc.transform.position, Quaternion.identity);
         shooter.shooting();
 	}
 
 	public virtual IEnumerator shootThree()
 	{
 		yield return new WaitForSeconds(.5f);
-		GameObject clapOne =(GameObject)GameObject.Instantiate(boltPoof, shooterLoc.transform.position, Quaternion.identity);
+		GameObject.Instantiate(boltPoof, shooterLoc.transform.position, Quaternion.identity);
         shooter.shooting();
 		yield return new WaitForSeconds(.9f);
-		GameObject clapTwo =(GameObject)GameObject.Instantiate(boltPoof, shooterLoc.transform.position, Quaternion.identity);
+		GameObject.Instantiate(boltPoof, shooterLoc.transform.position, Quaternion.identity);
         shooter.shooting();
 		yield return new WaitForSeconds(.9f);
-		GameObject clapThree =(GameObject)GameObject.Instantiate(boltPoof, shooterLoc.transform.position, Quaternion.identity);
+		GameObject.Instantiate(boltPoof, shooterLoc.transform.position, Quaternion.identity);
         shooter.shooting();
 	}
 

@@ -23,22 +23,21 @@ public class triggerCameraFollow : MonoBehaviour
 
 	public virtual void OnTriggerEnter ( Collider other  )
 	{
-		bool val = true;
 		if (other.gameObject.CompareTag("Player"))
 		{
 			// The camera is found by the name "cam2" and must carry cameraWithYoffset, or the
 			// calls below throw.
 			target = GameObject.Find("cam2");
 			cameraWithYoffset controller = target.GetComponent<cameraWithYoffset>();
-			if (cameraFollow1 == val)
+			if (cameraFollow1)
 			{
 				controller.followPlatform1();
 			}
-			if (cameraFollow2 == val)
+			if (cameraFollow2)
 			{
 				controller.followPlatform2();
 			}
-			if (cameraFollow3 == val)
+			if (cameraFollow3)
 			{
 				controller.followPlatform3();
 			}

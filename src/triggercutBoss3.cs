@@ -60,7 +60,6 @@ if(other.gameObject.CompareTag("baddie")){
 public IEnumerator bossMusicStart(){
 GameObject gameMusic = GameObject.Find("gameMusic");
    if (gameMusic)Destroy(gameMusic);
-	boss3 bossScriptCall = bossScript.GetComponent<boss3>();
 	bossScript.introScene();
 	StartCoroutine(bossScript.startHealth());
 	yield return new WaitForSeconds(cutTime);

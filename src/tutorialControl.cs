@@ -53,10 +53,9 @@ closeButton.gameObject.SetActiveRecursively(false);
 /// Only pads marked as bouncer open the popup; every pad still wiggles on contact.
 /// </summary>
 public void OnTriggerEnter(Collider other) {
-bool tweenController = true;
   if (other.gameObject.CompareTag("Player")) {
 	   iTweenEvent.GetEvent(itemToWiggle, "mushpop").Play();
-		if(bouncer == tweenController)StartCoroutine(activate());
+		if(bouncer)StartCoroutine(activate());
 }
 }
 

@@ -18,7 +18,6 @@ public bool bouncerHuge;
 
 
 public void OnTriggerEnter(Collider other) {
-bool tweenController = true;
   if (other.gameObject.CompareTag("Player")) {
 	   iTweenEvent.GetEvent(itemToWiggle, "mushpop").Play();
 	   if(needsBounce) iTweenEvent.GetEvent(itemToWiggle, "bounce").Play();
@@ -27,19 +26,15 @@ bool tweenController = true;
 			target = GameObject.Find("dude");
 			scoreKeeper scorekeeper = target.GetComponent<scoreKeeper>();
 			scorekeeper.tenPoints();
-			int gamepadControl = PlayerPrefs.GetInt("audioGamepad");
 			growSound.Play();
-			var particles = Instantiate(particlePoof, transform.position, Quaternion.identity);
+			Instantiate(particlePoof, transform.position, Quaternion.identity);
 			used = true;
 			// checkPointBoss writes 2 after checkPoint writes 1, so a pad with both flags saves 2.
-			if(checkPoint == tweenController)PlayerPrefs.SetInt("checkPointSave", 1);
-			if(checkPointBoss == tweenController)PlayerPrefs.SetInt("checkPointSave",2);
-			if(checkPointBoss == tweenController){
-				scoreKeeper bossMusicScript = target.GetComponent<scoreKeeper>();
-			}
+			if(checkPoint)PlayerPrefs.SetInt("checkPointSave", 1);
+			if(checkPointBoss)PlayerPrefs.SetInt("checkPointSave",2);
 		}
 		// Bouncer pads launch the player on every contact and are not limited by used.
-		if(bouncer==tweenController){
+		if(bouncer){
 		target = GameObject.Find("dude");
 		PlatformController hugebounceScript = target.GetComponent<PlatformController>();
 		hugebounceScript.makeJumpBig();
@@ -48,7 +43,7 @@ bool tweenController = true;
 		}
 		// bouncerHuge is checked separately from bouncer; a pad with both flags applies both
 		// jumps.
-		if(bouncerHuge==tweenController){
+		if(bouncerHuge){
 		target = GameObject.Find("dude");
 		PlatformController hugebounceScript2 = target.GetComponent<PlatformController>();
 		hugebounceScript2.makeJumpBigHuge();

@@ -30,7 +30,7 @@ public IEnumerator OnTriggerEnter(Collider other) {
 	int entry = ++entries;
 	yield return new WaitForSeconds(2);
 	if (entry != entries) yield break;
-	var levelName  = Instantiate(namePlate, nameLoc.transform.position, Quaternion.identity);
+	Instantiate(namePlate, nameLoc.transform.position, Quaternion.identity);
 	}
 }
 }
