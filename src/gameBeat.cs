@@ -11,7 +11,7 @@ public class gameBeat : MonoBehaviour
 	{
 		player = PlayerPrefs.GetString("player");
 		// The key is the player name plus "gameBeat", e.g. "p1gameBeat".
-		beat = PlayerPrefs.GetInt(string.Empty + player + "gameBeat");
+		beat = PlayerPrefs.GetInt(player + "gameBeat");
 		// Only the value 1 hides beatStuff; every entry must be assigned.
 		if (beat == 1)
 		{

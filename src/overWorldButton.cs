@@ -84,7 +84,7 @@ public class overWorldButton : MonoBehaviour
 	level = gotoLevel;
 
 //tell me my total clips		
-	totalPaperClips = PlayerPrefs.GetInt(string.Empty+player+"totalClips");//get the total level clips
+	totalPaperClips = PlayerPrefs.GetInt(player+"totalClips");//get the total level clips
 	totalClipsGUI = GameObject.Find("clipTotal");
 	UiTitleBar = GameObject.Find("levelBar");//	needs to be different for each world
 	// The total clip label is found by name in the scene, so every overworld scene needs an object
@@ -94,8 +94,8 @@ public class overWorldButton : MonoBehaviour
 
 
 //Level lock and set stats
-	paperClips = PlayerPrefs.GetInt(string.Empty+player+"clipsLevel"+level+"");
-	stageHigh = PlayerPrefs.GetInt(string.Empty+player+"pointscore"+level+"");
+	paperClips = PlayerPrefs.GetInt(player+"clipsLevel"+level);
+	stageHigh = PlayerPrefs.GetInt(player+"pointscore"+level);
 	totalClipsGUI.GetComponent<TextMesh>().text = "x "+totalPaperClips;
 	
 //"justbeatit"
@@ -128,7 +128,7 @@ if(totalPaperClips < paperClipsRequired)//we dont fucking got enough baby
 	lightsAll.SetActive(false);	
 	//set local variable as high Score
 	
-	stageHigh = PlayerPrefs.GetInt(string.Empty+""+"");
+	stageHigh = PlayerPrefs.GetInt(string.Empty);
 	//set text 
 	clipsNeededGUI.text = "x"+paperClipsRequired;
 	
@@ -177,10 +177,10 @@ if(justBeat == level)StartCoroutine(beatLevelEffects());//animate cutscene of ga
 		PlayerPrefs.SetInt("lighting",lighting);
 		PlayerPrefs.SetInt("vdayHud",vdayHud);
 		PlayerPrefs.SetInt("bonusMode",setBonusMode);
-		PlayerPrefs.SetInt(string.Empty+player+"currentWorld",currentWorld);//display correct nav
+		PlayerPrefs.SetInt(player+"currentWorld",currentWorld);//display correct nav
 		PlayerPrefs.SetString("onLevelName",levelName);//display correct nav
 		canLoad = true;
-		levelText.GetComponent<TextMesh>().text = string.Empty+levelName+"\n Touch Here to Enter!";
+		levelText.GetComponent<TextMesh>().text = levelName+"\n Touch Here to Enter!";
 		clickSound.Play();
 
 		// The enter button is moved to the title bar position each time the player arrives, rather

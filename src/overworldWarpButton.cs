@@ -14,7 +14,7 @@ public class overworldWarpButton : MonoBehaviour
 	
 	void Start()
 	{
-		warpLocation = GameObject.Find(string.Empty+locName+"");
+		warpLocation = GameObject.Find(locName);
 		target = GameObject.Find("dude");
 		fader = GameObject.Find("Fader");
 		hudParent = GameObject.Find("hudPARENT");

@@ -177,11 +177,11 @@ callMethod();
 		Debug.Log("call method from tv UI");
 		// The method name is sent to objectWithScript and all its children; if none of them has
 		// that method, nothing happens.
-		objectWithScript.BroadcastMessage(string.Empty+methodToCall,SendMessageOptions.DontRequireReceiver);//call method
+		objectWithScript.BroadcastMessage(methodToCall,SendMessageOptions.DontRequireReceiver);//call method
 		}
 	}
 	void camControls()
 	{
-	control2.BroadcastMessage(""+methodToCall,SendMessageOptions.DontRequireReceiver);	
+	control2.BroadcastMessage(methodToCall,SendMessageOptions.DontRequireReceiver);	
 	}
 }

@@ -122,6 +122,6 @@ if(Input.GetAxisRaw("Vertical") == 0)//Axis axis
 	}
 	void camControls()
 	{
-	control2.BroadcastMessage(""+methodToCall,SendMessageOptions.DontRequireReceiver);	
+	control2.BroadcastMessage(methodToCall,SendMessageOptions.DontRequireReceiver);	
 	}
 }

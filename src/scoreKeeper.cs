@@ -233,7 +233,7 @@ public class scoreKeeper : MonoBehaviour
 		
 		// A missing lives key reads as 0. That is treated as a fresh start with 5 lives, so a
 		// stored 0 can never carry into a level.
-		lives = PlayerPrefs.GetInt(""+player + "lives");
+		lives = PlayerPrefs.GetInt(player + "lives");
 		if (lives == 0) lives = 5;
 		livesGUI.text = "x" + lives;
 		
@@ -243,7 +243,7 @@ public class scoreKeeper : MonoBehaviour
 		
 		// This is the per-level clip count saved across runs. levelClipScore, by contrast, counts
 		// only this run, starts at 0 and drives the clip art.
-		levelClipScoreHigh = PlayerPrefs.GetInt(""+player + "clipsLevel" + level);
+		levelClipScoreHigh = PlayerPrefs.GetInt(player + "clipsLevel" + level);
 
 		// The art has four states. Any count of 3 or more uses the full texture.
 		if (levelClipScore == 0) paperClipsArt.gameObject.GetComponent<Renderer>().material.mainTexture = paperclips0;
@@ -256,7 +256,7 @@ public class scoreKeeper : MonoBehaviour
 		
 		 // This is the stored best for this level. setScoreOnUI raises it as the score passes it,
 		 // and it is written back only when the level or bonus round ends.
-		 stageHigh = PlayerPrefs.GetInt(""+player + "pointscore" + level);
+		 stageHigh = PlayerPrefs.GetInt(player + "pointscore" + level);
 
 		setScoreOnUI();
 		
@@ -470,8 +470,8 @@ public virtual void  Present(){
 levelClipScoreHigh++;
 PaperClipsTotal++;
 PaperClipsTotalGUI.text = "x"+PaperClipsTotal;
-PlayerPrefs.SetInt(""+player +"" + "totalClips",PaperClipsTotal);
-PlayerPrefs.SetInt(""+player +"" + "clipsLevel" + level,levelClipScoreHigh);
+PlayerPrefs.SetInt(player + "totalClips",PaperClipsTotal);
+PlayerPrefs.SetInt(player + "clipsLevel" + level,levelClipScoreHigh);
 clipStuffBoth();
 }
 
@@ -524,7 +524,7 @@ StartCoroutine(superHappy());
 collectPCSound.Play();
 lives++;
 // Lives are saved at once, so an extra life survives a quit.
-PlayerPrefs.SetInt(""+player +"" + "lives",lives);  
+PlayerPrefs.SetInt(player + "lives",lives);  
 lifeAdd.Play();
 livesGUI.text = "x"+lives;
 }
@@ -595,7 +595,7 @@ public virtual IEnumerator respawn()
   Instantiate(deathParticle, transform.position, Quaternion.identity);
 Controller.noMoving = true;
   livesGUI.text = "x"+lives;
-  PlayerPrefs.SetInt(""+player +"" + "lives",lives);  
+  PlayerPrefs.SetInt(player + "lives",lives);  
   
  yield return new WaitForSeconds(1f);
  
@@ -636,7 +636,7 @@ GameButtonsMenu.canPause = false;
 			if(!bonusMode &! levelComplete){
   
 	 // The saved lives are reset to the default, so the next attempt starts with livesDefault.
-	 PlayerPrefs.SetInt(""+player +"" + "lives",livesDefault);  
+	 PlayerPrefs.SetInt(player + "lives",livesDefault);  
 
 
      livesGUI.text = "x 0";
@@ -730,7 +730,7 @@ public virtual IEnumerator beatLevelScoreKeeper()
      // give a total.
      gotButton = PlayerPrefs.GetInt(player+thisButton);
      PlayerPrefs.SetString(player+"justBeat",level);
-     PlayerPrefs.SetInt(""+player +"" + "pointscore"+level,stageHigh); 
+     PlayerPrefs.SetInt(player + "pointscore"+level,stageHigh); 
      
     yield return new WaitForSeconds(2);
     
@@ -827,7 +827,7 @@ public virtual IEnumerator bonusScoreKeeper()
     takeDamage = false;
 
      // The best score is saved before the tally starts, so leaving early still keeps it.
-     PlayerPrefs.SetInt(""+player +"" + "pointscore"+level,stageHigh);
+     PlayerPrefs.SetInt(player + "pointscore"+level,stageHigh);
 
 					yield return new WaitForSeconds(0.5f);
 				    

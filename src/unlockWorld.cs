@@ -12,7 +12,7 @@ public void Awake () {
 }
 
 public void Start () {
-unlocked = PlayerPrefs.GetInt("" + player + "worldUnlocked" + world);
+unlocked = PlayerPrefs.GetInt(player + "worldUnlocked" + world);
 }
 
 public string player;
@@ -30,7 +30,7 @@ public void OnTriggerEnter(Collider other) {
 /// Saves the unlock first, then tells the warp button to read it back and show the unlocked art.
 /// </summary>
 public void unlock () {
- 	PlayerPrefs.SetInt("" + player + "worldUnlocked" + world, 1);
+ 	PlayerPrefs.SetInt(player + "worldUnlocked" + world, 1);
  	gamePadScript.unlock();
 }
 }

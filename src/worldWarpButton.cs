@@ -35,7 +35,7 @@ public void Start () {
 /// Also called by unlockWorld after saving, so the button updates without reloading the scene.
 /// </summary>
 public void unlock () {
- 	unlocked = PlayerPrefs.GetInt("" + player + "worldUnlocked" + world);
+ 	unlocked = PlayerPrefs.GetInt(player + "worldUnlocked" + world);
  	target = GameObject.Find("dude");
  	fader = GameObject.Find("Fader");
  	hudParent = GameObject.Find("hudPARENT");
