@@ -17,7 +17,7 @@ public class firelIght : MonoBehaviour
 	{
 		timeLeft -= Time.deltaTime;
 		// timeLeft starts at 0, so the first frame already changes the intensity.
-		if (!(timeLeft >= 0))
+		if (timeLeft < 0)
 		{
 			timeLeft = interval;
 			GetComponent<Light>().intensity = UnityEngine.Random.Range(minAngle, maxAngle);

@@ -15,9 +15,9 @@ public class gameBeat : MonoBehaviour
 		// Only the value 1 hides beatStuff; every entry must be assigned.
 		if (beat == 1)
 		{
-			foreach (GameObject uaa in beatStuff)
+			foreach (GameObject item in beatStuff)
 			{
-				uaa.SetActive(false);
+				item.SetActive(false);
 			}
 		}
 	}

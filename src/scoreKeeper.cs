@@ -614,7 +614,7 @@ resetCarts();
 // with the player.
 if (bossFight){ 
                  GameObject[] bosses = GameObject.FindGameObjectsWithTag("baddie");
-        		 foreach (GameObject bosss in bosses)bosss.gameObject.SendMessage ("refillHealth", SendMessageOptions.DontRequireReceiver);
+        		 foreach (GameObject boss in bosses)boss.gameObject.SendMessage ("refillHealth", SendMessageOptions.DontRequireReceiver);
 			   }
 }
 
@@ -622,9 +622,9 @@ public virtual void  isBossFight(){ bossFight = true;}
 
 public virtual void  resetCarts()
 {
- GameObject[] minecartss = GameObject.FindGameObjectsWithTag("minecart");
+ GameObject[] minecarts = GameObject.FindGameObjectsWithTag("minecart");
   
-  foreach (GameObject minecarts in minecartss)minecarts.BroadcastMessage ("resetAnimation", SendMessageOptions.DontRequireReceiver);
+  foreach (GameObject minecart in minecarts)minecart.BroadcastMessage ("resetAnimation", SendMessageOptions.DontRequireReceiver);
 }
 
 /// <summary>
@@ -633,7 +633,7 @@ public virtual void  resetCarts()
 public virtual void  death(){
 GameButtonsMenu.canPause = false;
 			// This is the game-over path for a normal level that is not complete.
-			if(!bonusMode &! levelComplete){
+			if(!bonusMode && !levelComplete){
   
 	 // The saved lives are reset to the default, so the next attempt starts with livesDefault.
 	 PlayerPrefs.SetInt(player + "lives",livesDefault);  

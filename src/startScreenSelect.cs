@@ -107,21 +107,21 @@ public class startScreenSelect : MonoBehaviour
 	{
 		// A stick value above 0.7 calls moveDown and one below -0.7 calls moveUp. After that the
 		// flag blocks further moves until the stick reads exactly 0, so one push moves one step.
-		float val = InputManager.ActiveDevice.LeftStickY;
-		if (val != 0 && !axisControllerInUse)
+		float stickY = InputManager.ActiveDevice.LeftStickY;
+		if (stickY != 0 && !axisControllerInUse)
 		{
-			if (!(val <= 0.7F))
+			if (stickY > 0.7F)
 			{
 				moveDown();
 				axisControllerInUse = true;
 			}
-			if (!(val >= -0.7F))
+			if (stickY < -0.7F)
 			{
 				moveUp();
 				axisControllerInUse = true;
 			}
 		}
-		if (val == 0)
+		if (stickY == 0)
 		{
 			axisControllerInUse = false;
 		}
@@ -129,12 +129,12 @@ public class startScreenSelect : MonoBehaviour
 		// threshold and its own flag.
 		if (Input.GetAxisRaw("Vertical") != 0 && !axisInUse)
 		{
-			if (!(Input.GetAxisRaw("Vertical") <= 0.5F))
+			if (Input.GetAxisRaw("Vertical") > 0.5F)
 			{
 				moveDown();
 				axisInUse = true;
 			}
-			if (!(Input.GetAxisRaw("Vertical") >= -0.5F))
+			if (Input.GetAxisRaw("Vertical") < -0.5F)
 			{
 				moveUp();
 				axisInUse = true;

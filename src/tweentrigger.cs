@@ -36,19 +36,19 @@ public void OnTriggerEnter(Collider other) {
 		// Bouncer pads launch the player on every contact and are not limited by used.
 		if(bouncer){
 		target = GameObject.Find("dude");
-		PlatformController hugebounceScript = target.GetComponent<PlatformController>();
-		hugebounceScript.makeJumpBig();
-		GameObject bouncer2 = GameObject.Find("bounceSound");
-		bouncer2.GetComponent<AudioSource>().Play();
+		PlatformController jumpScript = target.GetComponent<PlatformController>();
+		jumpScript.makeJumpBig();
+		GameObject bounceSound = GameObject.Find("bounceSound");
+		bounceSound.GetComponent<AudioSource>().Play();
 		}
 		// bouncerHuge is checked separately from bouncer; a pad with both flags applies both
 		// jumps.
 		if(bouncerHuge){
 		target = GameObject.Find("dude");
-		PlatformController hugebounceScript2 = target.GetComponent<PlatformController>();
-		hugebounceScript2.makeJumpBigHuge();
-		GameObject bouncer3 = GameObject.Find("bounceSound");
-		bouncer3.GetComponent<AudioSource>().Play();
+		PlatformController jumpScript = target.GetComponent<PlatformController>();
+		jumpScript.makeJumpBigHuge();
+		GameObject bounceSound = GameObject.Find("bounceSound");
+		bounceSound.GetComponent<AudioSource>().Play();
 		}
 }
 }

@@ -23,8 +23,8 @@ public void Start () {
 public IEnumerator OnTriggerEnter(Collider other) {
   if (other.gameObject.CompareTag("Player")) {
   	allNamePlates = GameObject.FindGameObjectsWithTag("nameplates");
-	foreach (GameObject plat in allNamePlates){
-	   Destroy(plat);
+	foreach (GameObject plate in allNamePlates){
+	   Destroy(plate);
 	}
 	menuScript.remoteSet(newState);
 	int entry = ++entries;

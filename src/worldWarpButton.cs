@@ -60,8 +60,8 @@ PlatformController dude = target.GetComponent<PlatformController>();
 dude.cantMove();
 pauseScript.SendMessage("resumeNoFade");
 allNamePlates = GameObject.FindGameObjectsWithTag("nameplates");
-foreach (GameObject plat in allNamePlates){
-	   Destroy(plat);
+foreach (GameObject plate in allNamePlates){
+	   Destroy(plate);
 	}
 iTweenEvent.GetEvent(hudParent, "moveOut").Play();
 FadeLogic fadeScript = fader.GetComponent<FadeLogic>();
