@@ -101,6 +101,8 @@ public class levelControl : MonoBehaviour
 	iTweenEvent.GetEvent(fader, "fadeOut").Play();
 	gotoLevel = PlayerPrefs.GetString("gotoLevel");
 	PlayerPrefs.SetInt("checkPointSave", 0);
+	// Pressed from the pause menu, time is at 0 and a scaled wait would never end, so it loads at once.
+	if(Time.timeScale > 0)
 	yield return new WaitForSeconds(1);
 	Application.LoadLevel("levelLoad");
 	}

@@ -113,6 +113,13 @@ public class LoadingTests : Scene
 		Engine.Run(1);
 		Assert.Equal("levelLoad", Application.loadedLevelName);
 		Assert.Equal(0, PlayerPrefs.GetInt("checkPointSave"));
+		Application.LoadLevel("level100");
+		Engine.Frame();
+		Engine.Placeholder("fader", "fadeOut");
+		Time.timeScale = 0;
+		GameObject.Find("levelControl").SendMessage("levelLoad");
+		Engine.Run(1);
+		Assert.Equal("levelLoad", Application.loadedLevelName);
 		foreach (var button in new (System.Action, string)[] { (control.endLevel, "levelSelect"), (control.backLevelSelect, "levelSelectNoMusic"),
 			(control.backTitle, "paperTitle"), (control.level100, "level100"), (control.loadTitle, "soundTitle"),
 			(control.loadTitleNoSound, "soundTitle"), (control.loadAfterLevel, "loadAfterLevel") })
