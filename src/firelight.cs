@@ -4,7 +4,7 @@ using UnityEngine;
 /// Picks a new random light intensity every interval seconds.
 /// </summary>
 [System.Serializable]
-public class firelIght : MonoBehaviour
+public class firelight : MonoBehaviour
 {
 	public float interval = 0.3f;
 	

@@ -61,7 +61,7 @@ public class EffectsTests : Scene
 	[Fact]
 	public void EffectsRunOnTheirOwnTimers()
 	{
-		firelIght fire = null;
+		firelight fire = null;
 		UVScrollerAnimation2 scroller = null;
 		introScroller intro = null;
 		fireworks show = null;
@@ -69,7 +69,7 @@ public class EffectsTests : Scene
 		gablum_end_pop pop = null;
 		Engine.Load("effects", () =>
 		{
-			fire = Add<firelIght>("fire");
+			fire = Add<firelight>("fire");
 			fire.gameObject.AddComponent<Light>();
 			scroller = Add<UVScrollerAnimation2>("scroller");
 			scroller.gameObject.AddComponent<Renderer>();
