@@ -78,7 +78,6 @@ public class levelControl : MonoBehaviour
 	{
 	gotoLevel = PlayerPrefs.GetString("gotoLevel");
 	overWorld = PlayerPrefs.GetInt("overworld");
-	new WaitForSeconds(0.1f);
 	if(overWorld == 0) 
 	{
 	if(cutscene == 1)
@@ -109,25 +108,21 @@ public class levelControl : MonoBehaviour
 
 	public void endLevel()
 	{
-	new WaitForSeconds(0.5f);
 	Application.LoadLevel("levelSelect");
 	}
 	
 	public void backLevelSelect()
 	{
-	new WaitForSeconds(0.5f);
 	Application.LoadLevel("levelSelectNoMusic");
 	}
 	
 	public void backTitle()
 	{
-	new WaitForSeconds(0.5f);
 	Application.LoadLevel("paperTitle");
 	}
 	
 	public void level100()
 	{
-	new WaitForSeconds(0.5f);
 	Application.LoadLevel("level100");
 	}
 	
@@ -152,13 +147,11 @@ public class levelControl : MonoBehaviour
 	
 	public void loadTitleNoSound()
 	{
-	new WaitForSeconds(0.5f);
 	Application.LoadLevel("soundTitle");
 	}
 	
 	public void loadAfterLevel()
 	{
-	new WaitForSeconds(0.8f);
 	Application.LoadLevel("loadAfterLevel");
 	}
 	

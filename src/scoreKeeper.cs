@@ -663,7 +663,6 @@ GameButtonsMenu.canPause = false;
 		foreach (GameObject item in menuDeath)item.SetActive(true);
 		
 		}else if (bonusMode) {
-		new beatLevel();
 		if (gameMusic)Destroy(gameMusic);
         diedSound.Play();
 		
