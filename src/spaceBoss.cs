@@ -52,8 +52,8 @@ public class spaceBoss : MonoBehaviour
 		target = GameObject.Find("dude");
 		// Idle loops so the boss keeps idling between attacks; walk runs at 70% speed to match the
 		// runLeft and runRight moves.
-		animationTarget.GetComponent<Animation>()["idle"].wrapMode = WrapMode.Loop;
-		animationTarget.GetComponent<Animation>()["walk"].speed = 0.7f;
+		animationTarget["idle"].wrapMode = WrapMode.Loop;
+		animationTarget["walk"].speed = 0.7f;
 		animationTarget.Play("idle");
 
 		yield return new WaitForSeconds(3);
@@ -119,7 +119,7 @@ public class spaceBoss : MonoBehaviour
         target.SendMessage("invince");
         target.SendMessage("cantMove");
         Destroy(bossMusic);
-        animationTarget.GetComponent<Animation>().Stop();
+        animationTarget.Stop();
         // Disabling the facing triggers keeps faceLeft and faceRight from starting new attacks
         // during the death sequence.
         faceLeftTrigger.SetActive(false);
@@ -203,8 +203,8 @@ public class spaceBoss : MonoBehaviour
 	public virtual IEnumerator tauntAction()
 	{
 		tuantTrigger.SetActive(false);
-		animationTarget.GetComponent<Animation>()["attack"].speed = 2;
-		animationTarget.GetComponent<Animation>()["attack"].wrapMode = WrapMode.Loop;
+		animationTarget["attack"].speed = 2;
+		animationTarget["attack"].wrapMode = WrapMode.Loop;
 		iTweenEvent.GetEvent(cam, "Shake").Play();
 		yield return new WaitForSeconds(0.6f);
 		iTweenEvent.GetEvent(gameObject, "faceLeft").Play();
@@ -235,8 +235,8 @@ public class spaceBoss : MonoBehaviour
 		// shootThree within 2.7 s.
 		if (attackType == 1)
 		{
-			animationTarget.GetComponent<Animation>()["attack"].speed = 1;
-			animationTarget.GetComponent<Animation>()["attack"].wrapMode = WrapMode.Once;
+			animationTarget["attack"].speed = 1;
+			animationTarget["attack"].wrapMode = WrapMode.Once;
 			iTweenEvent.GetEvent(gameObject, "faceLeft").Play();
 			yield return new WaitForSeconds(0.6f);
 			animationTarget.CrossFade("attack");
@@ -252,8 +252,8 @@ public class spaceBoss : MonoBehaviour
 		{
 			// Looping the attack at double speed keeps the animation running for the whole
 			// three-shot volley.
-			animationTarget.GetComponent<Animation>()["attack"].speed = 2;
-			animationTarget.GetComponent<Animation>()["attack"].wrapMode = WrapMode.Loop;
+			animationTarget["attack"].speed = 2;
+			animationTarget["attack"].wrapMode = WrapMode.Loop;
 			iTweenEvent.GetEvent(gameObject, "faceLeft").Play();
 			yield return new WaitForSeconds(0.6f);
 			animationTarget.CrossFade("attack");
@@ -267,8 +267,8 @@ public class spaceBoss : MonoBehaviour
 
 		if (attackType == 3)
 		{
-			animationTarget.GetComponent<Animation>()["attack"].speed = 1;
-			animationTarget.GetComponent<Animation>()["attack"].wrapMode = WrapMode.Loop;
+			animationTarget["attack"].speed = 1;
+			animationTarget["attack"].wrapMode = WrapMode.Loop;
 			iTweenEvent.GetEvent(gameObject, "faceLeft").Play();
 			yield return new WaitForSeconds(0.6f);
 			animationTarget.CrossFade("attack");
@@ -320,8 +320,8 @@ public class spaceBoss : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator faceRight()
 	{
-		animationTarget.GetComponent<Animation>()["attack"].speed = 1;
-		animationTarget.GetComponent<Animation>()["attack"].wrapMode = WrapMode.Once;
+		animationTarget["attack"].speed = 1;
+		animationTarget["attack"].wrapMode = WrapMode.Once;
 		yield return new WaitForSeconds(1);
 		iTweenEvent.GetEvent(gameObject, "faceRight").Play();
 		yield return new WaitForSeconds(0.6f);
