@@ -14,41 +14,41 @@ public class jukeBoxRemote : MonoBehaviour
 		if (songNumber != 0)
 		{
 			// Needs an active object named "jukeBox" with the component, or the next lines throw.
-			var activateSong = GameObject.Find ("jukeBox");
-			var song = activateSong.GetComponent<jukeBox>();
+			var jukeBoxObject = GameObject.Find ("jukeBox");
+			var jukeBoxScript = jukeBoxObject.GetComponent<jukeBox>();
 			
 			if (songNumber == 1)
-				song.s1 ();
+				jukeBoxScript.s1 ();
 			
 			if (songNumber == 2)
-				song.s2 ();
+				jukeBoxScript.s2 ();
 			
 			if (songNumber == 3)
-				song.s3 ();
+				jukeBoxScript.s3 ();
 			
 			if (songNumber == 4)
-				song.s4 ();
+				jukeBoxScript.s4 ();
 			
 			if (songNumber == 5)
-				song.s5 ();
+				jukeBoxScript.s5 ();
 			
 			if (songNumber == 6)
-				song.s6 ();
+				jukeBoxScript.s6 ();
 			
 			if (songNumber == 7)
-				song.s7 ();
+				jukeBoxScript.s7 ();
 			
 			if (songNumber == 8)
-				song.s8 ();
+				jukeBoxScript.s8 ();
 			
 			if (songNumber == 9)
-				song.s9 ();
+				jukeBoxScript.s9 ();
 			
 			if (songNumber == 10)
-				song.s10 ();
+				jukeBoxScript.s10 ();
 			
 			if (songNumber == 100)
-				song.s100 ();
+				jukeBoxScript.s100 ();
 			
 			
 			

@@ -87,8 +87,8 @@ public class pauseSelect : MonoBehaviour
 	
 void Update() 
 {
-float v = InControl.InputManager.ActiveDevice.LeftStickY;
-if(v !=0 && !axisControllerInUse)
+float stickY = InControl.InputManager.ActiveDevice.LeftStickY;
+if(stickY !=0 && !axisControllerInUse)
 	{
 	
 	
@@ -97,13 +97,13 @@ if(v !=0 && !axisControllerInUse)
 		// Stick up moves down the list because a lower state is shown higher in the menu. The 0.7
 		// threshold and the in-use flag give one step per push until the stick returns to exactly
 		// 0.
-		if(v > 0.7f)
+		if(stickY > 0.7f)
 		{
 		moveDown();
 		axisControllerInUse = true;	
 		}
 		
-		if(v < -0.7f)
+		if(stickY < -0.7f)
 		{
 		moveUp();
 		axisControllerInUse = true;
@@ -113,7 +113,7 @@ if(v !=0 && !axisControllerInUse)
 		
 	}
 	
-if(v == 0)//Axis axis on controller
+if(stickY == 0)//Axis axis on controller
 {
 axisControllerInUse = false;
 }
@@ -150,7 +150,7 @@ if(Input.GetAxisRaw("Vertical") == 0)//Axis axis
 	
 	
 	
-	if(v == 0)//Axis axis on controller
+	if(stickY == 0)//Axis axis on controller
 	{
 	axisControllerInUse = false;
 	}
