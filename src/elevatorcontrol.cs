@@ -25,7 +25,7 @@ public class elevatorcontrol : MonoBehaviour
 	public void elevatorInside()
 	{
 		if (isElevatorUp == true){
-			UnityEngine.Debug.Log ("you are in the elevator");
+			Debug.Log ("you are in the elevator");
 			elevatorDown ();
 		}
 		

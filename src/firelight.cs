@@ -20,7 +20,7 @@ public class firelight : MonoBehaviour
 		if (timeLeft < 0)
 		{
 			timeLeft = interval;
-			GetComponent<Light>().intensity = UnityEngine.Random.Range(minAngle, maxAngle);
+			GetComponent<Light>().intensity = Random.Range(minAngle, maxAngle);
 		}
 	}
 	

@@ -14,12 +14,12 @@ public class gizmos_paper : MonoBehaviour
 	{
 		if (bomb)
 		{
-			Gizmos.DrawIcon((this.transform.position), "gizmoBomb.png");
+			Gizmos.DrawIcon(this.transform.position, "gizmoBomb.png");
 		}
 		
 		if (flyer)
 		{
-			Gizmos.DrawIcon((this.transform.position), "gizmoFlyer.png");
+			Gizmos.DrawIcon(this.transform.position, "gizmoFlyer.png");
 		}
 	}
 }

@@ -371,7 +371,7 @@ public class scoreKeeper : MonoBehaviour
 		
 public virtual void  levelSpawn(){
 GameObject spawner = GameObject.Find("spawnPoint");
-transform.position = (spawner.transform.position);
+transform.position = spawner.transform.position;
 }
 
 /// <summary>
